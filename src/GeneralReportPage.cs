@@ -22,7 +22,6 @@ namespace gcmenterprise
         {
             try
             {
-                ReportViewerControl.LocalReport.DataSources.Clear();
                 foreach (GeneralReportDataProvider Provider in ReportProviders)
                     ReportViewerControl.LocalReport.DataSources.Add(new ReportDataSource(Provider.DataSetName, Provider.GetData(this)));
             }

@@ -16,8 +16,6 @@ namespace gcmenterprise
         {
             Chart.ChartTitle.Text = Title;
             Chart.Legend.Appearance.Visible = ShowLegend;
-            Chart.PlotArea.Series.Clear();
-            Chart.PlotArea.XAxis.Items.Clear();
             foreach (DataRow Row in Table.Rows) Chart.PlotArea.XAxis.Items.Add(new AxisItem(Convert.ToString(Row[LabelColumn])));
             foreach (DataColumn Column in Table.Columns)
             {

@@ -17,7 +17,7 @@ namespace gcmenterprise.DataPages
     {
         public RadAjaxPanel AjaxPanel;
         public Label ErrorLabel;
-        public FormStateEnum PageState = FormStateEnum.SEARCH;
+        public FormStateEnum PageState;
         public GeneralDataProvider DataProvider;
         public NameValueCollection PageErrors = new NameValueCollection();
 
