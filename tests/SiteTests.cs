@@ -117,8 +117,10 @@ public class SiteTests
             .Result.Content.ReadAsStringAsync().Result;
         Assert.Contains("inválidos", SignIn("errada"));
         Assert.Contains("<tr><td>Centro</td><td>1</td></tr><tr><td>Jardim</td><td>1</td></tr></table>", SignIn("gcm2026"));
-        // A DATAINI that is no date is passed over: the range starts at DateTime.MinValue.
-        Assert.Contains("<tr><td>Centro</td><td>1</td></tr></table>", Get("Reports/grafico_talao.aspx?DATAINI=x&DATAFIM=2026-03-01"));
+        // A DATAINI that is no date is shown as an error, and no count is given for a range it does not have.
+        string Html = Get("Reports/grafico_talao.aspx?DATAINI=x&DATAFIM=2026-03-01");
+        Assert.Contains("DATAINI inválida.", Html);
+        Assert.DoesNotContain("<td>", Html);
     }
 
     [Fact]

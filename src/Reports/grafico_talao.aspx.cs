@@ -31,10 +31,10 @@ namespace gcmenterprise.Reports
             Utility.CheckAuthentication(this, true);
 
             // Get Parameter values
-            try { DATAINI = Convert.ToDateTime(System.Web.HttpContext.Current.Request.QueryString["DATAINI"]); } catch { };
-            // A missing date gives DateTime.MinValue, and an unparsable one is swallowed, so the
-            // field keeps its default.
-            try { DATAFIM = Convert.ToDateTime(System.Web.HttpContext.Current.Request.QueryString["DATAFIM"]); } catch { };
+            try { DATAINI = Convert.ToDateTime(System.Web.HttpContext.Current.Request.QueryString["DATAINI"]); } catch { ReportError.Text = "DATAINI inválida."; return; };
+            // A missing date gives DateTime.MinValue; an unparsable one is shown as an error and
+            // the report is not run.
+            try { DATAFIM = Convert.ToDateTime(System.Web.HttpContext.Current.Request.QueryString["DATAFIM"]); } catch { ReportError.Text = "DATAFIM inválida."; return; };
 
             // Report parameters
             Dictionary<string, Dictionary<string, string>> ConnectionStringsAndTables = new Dictionary<string, Dictionary<string, string>>();
