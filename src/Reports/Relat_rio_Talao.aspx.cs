@@ -49,7 +49,7 @@ namespace gcmenterprise.Reports
             // Inform Report Path
             ReportViewer1.LocalReport.EnableExternalImages = true;
 
-            Parameters.Add(new Microsoft.Reporting.WebForms.ReportParameter("ProjectPath", "file://" + Server.MapPath("~").Replace("\\", "/").ToString()));
+            Parameters.Add(new Microsoft.Reporting.WebForms.ReportParameter("ProjectPath", "file://" + Server.MapPath("~").Replace("\\", "/")));
             // Every parameter must be added to the list before this single SetParameters call.
             ReportViewer1.LocalReport.SetParameters(Parameters);
         }

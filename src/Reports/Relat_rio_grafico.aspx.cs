@@ -34,7 +34,7 @@ namespace gcmenterprise.Reports
 
       // ProjectPath is the application root as a file URL with forward slashes, used to resolve
       // external images.
-      Parameters.Add(new Microsoft.Reporting.WebForms.ReportParameter("ProjectPath", "file://" + Server.MapPath("~").Replace("\\", "/").ToString()));
+      Parameters.Add(new Microsoft.Reporting.WebForms.ReportParameter("ProjectPath", "file://" + Server.MapPath("~").Replace("\\", "/")));
       // This report receives only ProjectPath, with no date range.
       ReportViewer1.LocalReport.SetParameters(Parameters);
     }
