@@ -13,7 +13,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs, through the site that the README's test command started (GCM_URL), on slips of their own
+/// The pages, through the site that the README's test command started (GCM_URL), on slips of their own
 /// in the gcm database (GCM_DB).
 /// </summary>
 public class SiteTests
